@@ -57,6 +57,7 @@ public class EnviormentSetting : MonoBehaviour {
 		GreenMap.SetActive (false);
 		SnowMap.SetActive (false);
 
+		isGreenEnviorment = PlayerPrefs.GetInt ("SelectedEnv") == 0;
 		ChangeEnviorment ();
 
 
@@ -65,12 +66,12 @@ public class EnviormentSetting : MonoBehaviour {
 
 		// A stored value of 0, which is also what is read when the key was never saved, shows
 		// Jungle; 1 shows Snow; any other value leaves both hidden.
-		if(PlayerPrefs.GetInt ("RainSet") == 0)
+		if(PlayerPrefs.GetInt ("SelectedEnv") == 0)
 		{
 			Jungle.gameObject.SetActive(true);
 			Snow.gameObject.SetActive(false);	
 		}
-		else if (PlayerPrefs.GetInt ("RainSet") == 1) 
+		else if (PlayerPrefs.GetInt ("SelectedEnv") == 1) 
 		{
 			Jungle.gameObject.SetActive(false);
 			Snow.gameObject.SetActive(true);	
@@ -81,6 +82,10 @@ public class EnviormentSetting : MonoBehaviour {
 	public void ChangeEnviorment(){
 			Debug.Log ("&&&&& " + isGreenEnviorment);
 		BlackOut.SetActive (true);
+		if (isGreenEnviorment)
+			GreenEnviorment ();
+		else
+			SnowEnviorment ();
 	}
 
 	/// <summary>

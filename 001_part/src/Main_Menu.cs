@@ -88,9 +88,12 @@ public class Main_Menu : MonoBehaviour {
 
 
 	public void FreeClick(){
+		PlayClick ();
+		PlayerPrefs.SetInt ("FreeMode", 1);
 	}
 	
 	public void PlayClick(){
+		PlayerPrefs.SetInt ("FreeMode", 0);
 		CarSelection3Type.gameObject.SetActive (true);
 		Mainmenu.gameObject.SetActive (false);
 		blackOut.SetActive (true);
@@ -153,5 +156,6 @@ public class Main_Menu : MonoBehaviour {
 	}
 
 	public void BuyCoins250(){
+		iap.Buy250Coins ();
 	}
 }

@@ -187,10 +187,11 @@ public class TruckGamePlay : MonoBehaviour
 			// RickShawPosition InitRickShaw reads outside free mode.
 			InitLevels();
 			InitRickShaw();
-			
+			initRickShawAssets();
 			timerControler.SetActive(false);
 			pakingController.SetActive(false);
 		}
+		InitCameraSel();
 		// A stored value of 0 means help was never dismissed. CameraSwitch stores a nonzero value,
 		// which stops this from firing again.
 		if (PlayerPrefs.GetInt("firsttimeHelp") == 0)
@@ -202,7 +203,7 @@ public class TruckGamePlay : MonoBehaviour
 
 	public virtual void  SetRain()
 	{
-		if (PlayerPrefs.GetInt("RainSet") == 1)
+		if (PlayerPrefs.GetInt("SelectedEnv") == 1)
 		{
 			Debug.Log("Rain Going to Set");
 		}else
