@@ -5,6 +5,13 @@ public class GamePlayTests : Player
 {
 	static GameObject Find(string name) { return GameObject.Find(name); }
 
+	/// <summary>Level 2 with car 1, a cargo vehicle, bought with the coins.</summary>
+	static void CargoLevel()
+	{
+		Type(VehicleMenu);
+		Type("CarMovingScript MoveRight", "CarMovingScript unlockCar", "LevelLockManager startLevel 1", "wait 1");
+	}
+
 	[Fact]
 	public void LevelStartKeepsTheChosenLevelAndVehicleAtItsStart()
 	{
@@ -141,10 +148,8 @@ public class GamePlayTests : Player
 	[Fact]
 	public void LostCargoLowersTheCountToGameOver()
 	{
-		Start();
-		Type("Main_Menu PlayClick", "CarSelection3Types MonsterSelection", "wait 1.1", "CarMovingScript unlockAllCars");
-		CarMovingScript.carUnlockFlag[1] = true;
-		Type("CarMovingScript MoveRight", "LevelLockManager startLevel 1", "wait 1");
+		Start(("Coins", 500));
+		CargoLevel();
 		Assert.Contains("TargetText \"4 / 4\"", Lines(Type("show")));
 		Assert.Contains("TargetText \"3 / 4\"", Lines(Type("TruckGamePlay ResetTarget", "show")));
 		var over = Lines(Type("TruckGamePlay ResetTarget", "TruckGamePlay ResetTarget", "TruckGamePlay ResetTarget", "show"));
@@ -158,10 +163,8 @@ public class GamePlayTests : Player
 	[InlineData(3, 1, 100)]
 	public void CargoKeptGivesStarsAndCoins(int lost, int stars, int coins)
 	{
-		Start(("BusTotalCoins", 1000), ("Star1", 2));
-		Type("Main_Menu PlayClick", "CarSelection3Types MonsterSelection", "wait 1.1");
-		CarMovingScript.carUnlockFlag[1] = true;
-		Type("CarMovingScript MoveRight", "LevelLockManager startLevel 1", "wait 1");
+		Start(("BusTotalCoins", 1000), ("Star1", 2), ("Coins", 500));
+		CargoLevel();
 		for (int i = 0; i < lost; i++) Type("TruckGamePlay ResetTarget");
 		var done = Lines(Type("TruckGamePlay JeepGameCompleted", "wait 1.1", "show"));
 		Assert.Contains("EarnedCoinText \"" + coins + "\"", done);

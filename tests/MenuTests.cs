@@ -37,7 +37,7 @@ public class MenuTests : Player
 		Assert.Contains("RemoveAdsButton", Lines(output));
 		Assert.Equal(0, Pref("RemoveAds"));
 		Assert.Equal(0, Pref("BusTotalCoins"));
-		Type("Main_Menu PlayClick", "CarSelection3Types MonsterSelection", "wait 1.1");
+		Type(VehicleMenu);
 		Assert.Contains("BuyVehiclesButton", Lines(Type("CarMovingScript BuyAllVehicles", "show")));
 		Assert.Equal(0, Pref("Buy_All_Vehicles"));
 	}
@@ -51,7 +51,7 @@ public class MenuTests : Player
 			"Main_Menu BuyCoins200", "Main_Menu BuyCoins250", "show");
 		Assert.DoesNotContain("RemoveAdsButton", Lines(output));
 		Assert.Equal(750, Pref("BusTotalCoins"));
-		Type("Main_Menu PlayClick", "CarSelection3Types MonsterSelection", "wait 1.1");
+		Type(VehicleMenu);
 		var cars = Lines(Type("CarMovingScript BuyAllVehicles", "CarMovingScript MoveRight", "show"));
 		Assert.DoesNotContain("BuyVehiclesButton", cars);
 		Assert.Contains("playButton", cars);
@@ -87,7 +87,7 @@ public class MenuTests : Player
 	public void VehiclesUnlockOnlyWithEnoughCoins()
 	{
 		Start(("Coins", 600));
-		Type("Main_Menu PlayClick", "CarSelection3Types MonsterSelection", "wait 1.1");
+		Type(VehicleMenu);
 		var locked = Lines(Type("CarMovingScript MoveRight", "show"));
 		Assert.Contains("coinsText \"600\"", locked);
 		Assert.Contains("DontEnoughCoins \"Require :500\"", locked);
@@ -107,7 +107,7 @@ public class MenuTests : Player
 	public void BrowsingStaysWithinCarsZeroToThree()
 	{
 		Start();
-		Type("Main_Menu PlayClick", "CarSelection3Types MonsterSelection", "wait 1.1");
+		Type(VehicleMenu);
 		Assert.Contains("Car0", Lines(Type("CarMovingScript MoveLeft", "show")));
 		var last = Lines(Type("CarMovingScript MoveRight", "CarMovingScript MoveRight", "CarMovingScript MoveRight", "CarMovingScript MoveRight", "show"));
 		Assert.Contains("Car3", last);
@@ -118,7 +118,7 @@ public class MenuTests : Player
 	public void EnvironmentOneIsBoughtThenChosen()
 	{
 		Start(("BusTotalCoins", 500));
-		Type("Main_Menu PlayClick", "CarSelection3Types MonsterSelection", "wait 1.1");
+		Type(VehicleMenu);
 		Assert.Contains("TotalCoins \"500\"", Lines(Type("EnvSelection SelectEnvNum 1", "EnvSelection SelectEnv Env1", "EnvSelection PurchaseEnv1 600", "show")));
 		Assert.Equal(0, Pref("LockEnv1"));
 		var bought = Lines(Type("EnvSelection PurchaseEnv1 300", "show"));
@@ -135,7 +135,7 @@ public class MenuTests : Player
 	public void EnvironmentCloseHidesThePanel()
 	{
 		Start();
-		Type("Main_Menu PlayClick", "CarSelection3Types MonsterSelection", "wait 1.1");
+		Type(VehicleMenu);
 		var closed = Lines(Type("EnvSelection Close", "show"));
 		Assert.DoesNotContain("EnvSelection", closed);
 		Assert.Contains("BlackOut", closed);
@@ -145,7 +145,7 @@ public class MenuTests : Player
 	public void LevelsUnlockAfterTheOneBeforeAndStartThroughLoading()
 	{
 		Start(("levelTwo", 1));
-		Type("Main_Menu PlayClick", "CarSelection3Types MonsterSelection", "wait 1.1");
+		Type(VehicleMenu);
 		var levels = Type("LevelLockManager moveLeft", "show");
 		Assert.Contains("  Level2\n  Level3 (not interactable)\n    Lock\n", levels);
 		Assert.Contains("Level10 (not interactable)", Lines(levels));
@@ -161,7 +161,7 @@ public class MenuTests : Player
 	public void OneMusicAcrossTheMenusAndNoneInOtherScenes()
 	{
 		Start();
-		Type("Main_Menu PlayClick", "CarSelection3Types MonsterSelection", "wait 1.1");
+		Type(VehicleMenu);
 		Assert.Contains("MusicManager", Lines(Type("show")));
 		Type("LevelLockManager backToMain", "wait 0.1");
 		Assert.Single(Engine.objects, o => o.name == "MusicManager");

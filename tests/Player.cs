@@ -8,8 +8,8 @@ using Xunit;
 /// <summary>Starts the example from scratch and types commands as a player would.</summary>
 public abstract class Player
 {
-	/// <summary>From the main menu to level n (from 0) in the gameplay, with car 0.</summary>
-	protected static readonly string[] PlayLevel = { "Main_Menu PlayClick", "CarSelection3Types MonsterSelection", "wait 1.1", "LevelLockManager startLevel {0}", "wait 1" };
+	/// <summary>From the main menu to the monster vehicles' menu.</summary>
+	protected static readonly string[] VehicleMenu = { "Main_Menu PlayClick", "CarSelection3Types MonsterSelection", "wait 1.1" };
 
 	protected static void Start(params (string key, int value)[] prefs)
 	{
@@ -34,9 +34,11 @@ public abstract class Player
 		return output.ToString();
 	}
 
+	/// <summary>From the main menu to level n (from 0) with car 0, then the commands.</summary>
 	protected static string Level(int n, params string[] commands)
 	{
-		Type(Array.ConvertAll(PlayLevel, c => string.Format(c, n)));
+		Type(VehicleMenu);
+		Type("LevelLockManager startLevel " + n, "wait 1");
 		return Type(commands);
 	}
 
