@@ -108,6 +108,7 @@ namespace UnityEngine
 		}
 
 		internal static void Schedule(MonoBehaviour b, string method, float delay, float repeat) { invokes.Add((b, method, repeat, new[] { time + delay })); }
+		internal static void Cancel(MonoBehaviour b, string method) { invokes.RemoveAll(i => i.b == b && i.method == method); }
 
 		/// <summary>Runs a coroutine to its next yield; it goes on when what it yielded is over.</summary>
 		internal static void Run(MonoBehaviour b, IEnumerator e)

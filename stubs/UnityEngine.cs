@@ -145,6 +145,7 @@ namespace UnityEngine
 
 		public void Invoke(string method, float time) { Engine.Schedule(this, method, time, -1); }
 		public void InvokeRepeating(string method, float time, float repeatRate) { Engine.Schedule(this, method, time, repeatRate); }
+		public void CancelInvoke(string method) { Engine.Cancel(this, method); }
 		public void StartCoroutine(string method) { Call(method, null, out object e); StartCoroutine((IEnumerator)e); }
 		public void StartCoroutine(IEnumerator routine) { Engine.Run(this, routine); }
 		public static void print(object message) { Debug.Log(message); }
@@ -238,7 +239,16 @@ namespace UnityEngine
 	public class AudioListener : Component { }
 	public class Collider : Component { public bool isTrigger; }
 	public class Collision { public GameObject gameObject; }
-	public class WheelCollider : Collider { public float rpm, suspensionDistance; }
+	public class WheelCollider : Collider
+	{
+		public float rpm, suspensionDistance;
+		/// <summary>With no ground here, the wheel hangs at full suspension extension.</summary>
+		public void GetWorldPose(out Vector3 pos, out Quaternion quat)
+		{
+			pos = transform.position - transform.up * suspensionDistance;
+			quat = transform.rotation;
+		}
+	}
 
 	/// <summary>Keeps what was played, so a run can show it.</summary>
 	public class AudioSource : Component

@@ -215,7 +215,9 @@ public class GamePlayTests : Player
 	public void PauseSlowsTimeAfterFiveSecondsAndFailuresShowTheirPanels()
 	{
 		Start();
-		Assert.Contains("PausedController", Lines(Level(0, "TruckGamePlay PausedClick", "wait 4.5", "show")));
+		Level(0, "TruckGamePlay PausedClick", "wait 1", "TruckGamePlay ResumedClick", "wait 5");
+		Assert.Equal(1f, Time.timeScale);
+		Assert.Contains("PausedController", Lines(Type("TruckGamePlay PausedClick", "wait 4.5", "show")));
 		Assert.Equal(1f, Time.timeScale);
 		Type("wait 1");
 		Assert.Equal(0.0001f, Time.timeScale);
@@ -239,10 +241,11 @@ public class GamePlayTests : Player
 		Assert.Equal(1f, Time.timeScale);
 		Assert.Contains("levelFailedMenu", Lines(Type("GameManager levelFailed", "show")));
 		Assert.DoesNotContain("levelFailedMenu", Lines(Type("GameManager restartGame", "show")));
-		Assert.Contains("scene loading", Type("GameManager nextLevel", "show"));
+		Assert.Contains("scene loading, time scale 1", Type("GameManager pauseGame", "GameManager nextLevel", "show"));
 		Assert.Equal(1, Pref("levelFive"));
 		Assert.Contains("MainObjectiveText \"Collect the objects\"", Lines(Type("wait 1", "show")));
 		Assert.Equal(4, Pref("SelectedTask"));
+		Assert.Contains("scene MainMenu, time scale 1", Type("GameManager pauseGame", "GameManager backToMain", "show"));
 	}
 
 	[Fact]

@@ -88,10 +88,12 @@ public class GameManager : MonoBehaviour {
 		// The unlock must use the current index before it is incremented.
 		unlockLevels(PlayerPositionManager.currentLevel);
 		PlayerPositionManager.currentLevel++;
+		Time.timeScale = 1;
 		Application.LoadLevel("loading");
 	}
 	
 	public void backToMain(){
+		Time.timeScale = 1;
 		Application.LoadLevel("startMenu");
 	}
 	

@@ -647,6 +647,7 @@ public class TruckGamePlay : MonoBehaviour
 
 	public virtual void  ResumedClick()
 	{
+		CancelInvoke("Somewait");
 		Time.timeScale = 1f;
 		PausedController.SetActive(false);
 	}

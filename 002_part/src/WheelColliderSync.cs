@@ -16,9 +16,11 @@ public class WheelColliderSync : MonoBehaviour
 		// Converts rpm into degrees for this frame. For example, 30 rpm gives 180 degrees per
 		// second, scaled by deltaTime.
 		transform.Rotate(((TyreWheelCollider.rpm / 60) * 360) * Time.deltaTime, 0, 0);
-		// Places the mesh at the wheel collider's origin, moved down its up axis by the full
-		// suspension distance.
-		transform.position = (TyreWheelColliderGameObject.transform.position - (TyreWheelColliderGameObject.transform.up * TyreWheelCollider.suspensionDistance));
+		// Places the mesh where the wheel collider puts the wheel, so it follows the suspension's travel.
+		Vector3 position;
+		Quaternion rotation;
+		TyreWheelCollider.GetWorldPose(out position, out rotation);
+		transform.position = position;
 	}
 
 	public virtual void Main()
