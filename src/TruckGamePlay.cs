@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using UnityEngine.UI;
-using Boo.Lang.Runtime;
 
 [System.Serializable]
 public class TruckGamePlay : MonoBehaviour
@@ -132,7 +131,7 @@ public class TruckGamePlay : MonoBehaviour
 		flash.SetActive(false);
 		help.SetActive(false);
 		LevelNo = PlayerPrefs.GetInt("SelectedTask");
-		Debug.Log((RuntimeServices.op_Addition("Selected task", LevelNo)));
+		Debug.Log("Selected task" + LevelNo);
 		if (PlayerPrefs.GetInt("FreeMode") == 1)
 		{
 			isFreeMode = true;
@@ -172,7 +171,7 @@ public class TruckGamePlay : MonoBehaviour
 		// Hides every end-of-mission panel before the level can raise one.
 		InitValues();
 		HelpTextController.SetActive(true);
-		Debug.Log((RuntimeServices.op_Addition("Rickshaw Selected befor int", PlayerPrefs.GetInt("SelectedBus"))));
+		Debug.Log("Rickshaw Selected befor int" + PlayerPrefs.GetInt("SelectedBus"));
 		if (isFreeMode)
 		{
 			Debug.Log("Free Mode");
@@ -239,7 +238,7 @@ public class TruckGamePlay : MonoBehaviour
 		while (i < RickShaws.Length)
 		{
 			int sel = PlayerPrefs.GetInt("SelectedBus");
-			Debug.Log((RuntimeServices.op_Addition("selected bus from share prefrences", PlayerPrefs.GetInt("SelectedBus"))));
+			Debug.Log("selected bus from share prefrences" + PlayerPrefs.GetInt("SelectedBus"));
 			if (i == sel)
 			{
 				RickShaws[i].SetActive(true);
@@ -347,7 +346,7 @@ public class TruckGamePlay : MonoBehaviour
 		   // children display "5 / 5".
 		   maxtarget = SelectedAssets.transform.GetChildCount();
 		   currenttarget = maxtarget;
-		   TargetText.text = (RuntimeServices.op_Addition(RuntimeServices.op_Addition(currenttarget.ToString(), " / "), maxtarget.ToString()));
+		   TargetText.text = currenttarget.ToString() + " / " + maxtarget.ToString();
 		}
 		if (!isCargoAuto)
 		{
@@ -364,10 +363,10 @@ public class TruckGamePlay : MonoBehaviour
 		currenttarget--;
 		if (currenttarget > 0)
 		{
-			TargetText.text = (RuntimeServices.op_Addition(RuntimeServices.op_Addition(currenttarget.ToString(), " / "), maxtarget.ToString()));
+			TargetText.text = currenttarget.ToString() + " / " + maxtarget.ToString();
 		}else
 		{
-			TargetText.text = (RuntimeServices.op_Addition(RuntimeServices.op_Addition(currenttarget.ToString(), " / "), maxtarget.ToString()));
+			TargetText.text = currenttarget.ToString() + " / " + maxtarget.ToString();
 			GameOver();
 		}
 	}
@@ -382,7 +381,7 @@ public class TruckGamePlay : MonoBehaviour
 		while (i < RickShaws.Length)
 		{
 			int sel = PlayerPrefs.GetInt("SelectedBus");
-			Debug.Log((RuntimeServices.op_Addition("Rickshaw selected from share pref", PlayerPrefs.GetInt("SelectedBus"))));
+			Debug.Log("Rickshaw selected from share pref" + PlayerPrefs.GetInt("SelectedBus"));
 			// Only the index stored under "SelectedBus" survives. Every other vehicle is destroyed
 			// and its slot set to null, so later code must use SelectedRickShaw.
 			if (i == sel)
@@ -457,7 +456,7 @@ public class TruckGamePlay : MonoBehaviour
 		ManageLevels();
 		if (!isFreeMode)
 		{
-			Debug.Log((RuntimeServices.op_Addition("level number is going to set is ", LevelNo)));
+			Debug.Log("level number is going to set is " + LevelNo);
 			SelectedLevelInfo = Levels[LevelNo];
 			ObjectiveText.text = SelectedLevelInfo.LevelHelpText;
 			MainObjectiveText.text = SelectedLevelInfo.ObjectiveText;
@@ -519,13 +518,13 @@ public class TruckGamePlay : MonoBehaviour
 	{
 		// Stars are stored per level under "Star" followed by the level number, for example
 		// "Star3".
-		string s_Star = RuntimeServices.op_Addition("Star", LevelNo);
+		string s_Star = "Star" + LevelNo;
 		float cur = (float) currenttarget;
 		float max = (float) maxtarget;
 		// Percent is the share of cargo still held. For example, 3 of 4 left gives 75, which earns
 		// 2 stars and 150 coins.
 		float percent = cur / max * 100;
-		Debug.Log((RuntimeServices.op_Addition("percent", percent)));
+		Debug.Log("percent" + percent);
 		int prevStar = PlayerPrefs.GetInt(s_Star);
 		// The non-cargo vehicle has no cargo to lose, so it always earns 3 stars and 300 coins.
 		if (!isCargoAuto)
@@ -569,7 +568,7 @@ public class TruckGamePlay : MonoBehaviour
 		some = 1;
 		lockFrom = PlayerPrefs.GetInt("lockFrom");
 		int lvNo = LevelNo;
-		Debug.Log((RuntimeServices.op_Addition("LevelNo ", lvNo)));
+		Debug.Log("LevelNo " + lvNo);
 		// Unlocks the next level only when this is the furthest unlocked level and the level is
 		// below 10. Replaying an earlier level leaves "lockFrom" unchanged.
 		if (lockFrom <= lvNo && lvNo < 10)
@@ -583,7 +582,7 @@ public class TruckGamePlay : MonoBehaviour
 		}
 		coins = PlayerPrefs.GetInt("Coins") + 100;
 		PlayerPrefs.SetInt("Coins", coins);
-		Debug.Log((RuntimeServices.op_Addition("lockFrom ", PlayerPrefs.GetInt("lockFrom"))));
+		Debug.Log("lockFrom " + PlayerPrefs.GetInt("lockFrom"));
 		GameCompleteController.SetActive(true);
 		// All three stars are hidden first, then the first newStar are shown. newStar must stay
 		// between 0 and 3 to keep GetChild in range.
@@ -601,7 +600,7 @@ public class TruckGamePlay : MonoBehaviour
 	{
 		PlayerPrefs.SetInt("RateUs", 1);
 		RateUs.gameObject.SetActive(false);
-		Application.OpenURL((RuntimeServices.op_Addition("market://details?id=", Application.identifier)));
+		Application.OpenURL("market://details?id=" + Application.identifier);
 	}
 
 	public virtual void  Rate_No()
@@ -666,7 +665,7 @@ public class TruckGamePlay : MonoBehaviour
 		loading.SetActive(true);
 		Time.timeScale = (float) 1;
 		LevelNo++;
-		Debug.Log((RuntimeServices.op_Addition("Level number is ", LevelNo)));
+		Debug.Log("Level number is " + LevelNo);
 		// Level index 14 is the highest the next button will load.
 		if (LevelNo > 14)
 		{
@@ -693,7 +692,7 @@ public class TruckGamePlay : MonoBehaviour
 		{
 			// The light group sits at child 12 on vehicle 0 and at child 11 on other vehicles. Its
 			// child 3 is the object toggled on and off.
-			Debug.Log((RuntimeServices.op_Addition("child",SelectedRickShaw.transform.GetChild(12).gameObject)));
+			Debug.Log("child" + SelectedRickShaw.transform.GetChild(12).gameObject);
 			if (PlayerPrefs.GetInt("SelectedBus") == 0)
 			{
 				SelectedRickShaw.transform.GetChild(12).transform.GetChild(3).gameObject.SetActive(true);
