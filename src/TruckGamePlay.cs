@@ -519,11 +519,9 @@ public class TruckGamePlay : MonoBehaviour
 		// Stars are stored per level under "Star" followed by the level number, for example
 		// "Star3".
 		string s_Star = "Star" + LevelNo;
-		float cur = (float) currenttarget;
-		float max = (float) maxtarget;
 		// Percent is the share of cargo still held. For example, 3 of 4 left gives 75, which earns
 		// 2 stars and 150 coins.
-		float percent = cur / max * 100;
+		float percent = (float) currenttarget / maxtarget * 100;
 		Debug.Log("percent" + percent);
 		int prevStar = PlayerPrefs.GetInt(s_Star);
 		// The non-cargo vehicle has no cargo to lose, so it always earns 3 stars and 300 coins.
@@ -567,11 +565,10 @@ public class TruckGamePlay : MonoBehaviour
 	{
 		some = 1;
 		lockFrom = PlayerPrefs.GetInt("lockFrom");
-		int lvNo = LevelNo;
-		Debug.Log("LevelNo " + lvNo);
+		Debug.Log("LevelNo " + LevelNo);
 		// Unlocks the next level only when this is the furthest unlocked level and the level is
 		// below 10. Replaying an earlier level leaves "lockFrom" unchanged.
-		if (lockFrom <= lvNo && lvNo < 10)
+		if (lockFrom <= LevelNo && LevelNo < 10)
 		{
 			lockFrom++;
 			PlayerPrefs.SetInt("lockFrom", lockFrom);
@@ -590,7 +587,7 @@ public class TruckGamePlay : MonoBehaviour
 		{
 			gameCompleteStars.transform.GetChild(i).gameObject.SetActive(false);
 		}
-		for (int i = 0; i < (newStar); i++)
+		for (int i = 0; i < newStar; i++)
 		{
 			gameCompleteStars.transform.GetChild(i).gameObject.SetActive(true);
 		}
@@ -656,14 +653,14 @@ public class TruckGamePlay : MonoBehaviour
 		loading.SetActive(true);
 		// Time.timeScale carries across scene loads, so it is reset before loading, or the next
 		// scene would start frozen.
-		Time.timeScale = (float) 1;
+		Time.timeScale = 1f;
 		Application.LoadLevel("GamePlay Waypoint");
 	}
 
 	public virtual void  NextClick()
 	{
 		loading.SetActive(true);
-		Time.timeScale = (float) 1;
+		Time.timeScale = 1f;
 		LevelNo++;
 		Debug.Log("Level number is " + LevelNo);
 		// Level index 14 is the highest the next button will load.
@@ -679,16 +676,15 @@ public class TruckGamePlay : MonoBehaviour
 	public virtual void  HomeClick()
 	{
 		GameObject.Find("AdsHandlerFromJSToC").SendMessage("showAds");
-		Time.timeScale = (float) 1;
+		Time.timeScale = 1f;
 		loading.SetActive(true);
 		Application.LoadLevel("MainMenu");
 	}
 
 	public virtual void  ShowLights()
 	{
-		bool flage = true;
 		Debug.Log("in showLights");
-		if (SirenFlage == flage)
+		if (SirenFlage)
 		{
 			// The light group sits at child 12 on vehicle 0 and at child 11 on other vehicles. Its
 			// child 3 is the object toggled on and off.

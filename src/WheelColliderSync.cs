@@ -8,7 +8,7 @@ public class WheelColliderSync : MonoBehaviour
 	WheelCollider TyreWheelCollider;
 	public virtual void Start()
 	{
-		TyreWheelCollider = TyreWheelColliderGameObject.GetComponent(typeof(WheelCollider)) as WheelCollider;
+		TyreWheelCollider = TyreWheelColliderGameObject.GetComponent<WheelCollider>();
 	}
 	
 	public virtual void  Update()

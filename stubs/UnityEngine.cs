@@ -53,7 +53,6 @@ namespace UnityEngine
 
 		public T GetComponent<T>() { return components.OfType<T>().FirstOrDefault(); }
 		public T[] GetComponents<T>() { return components.OfType<T>().ToArray(); }
-		public Component GetComponent(Type t) { return components.FirstOrDefault(t.IsInstanceOfType); }
 		public T AddComponent<T>() where T : Component { return (T)AddComponent(typeof(T)); }
 		public Component AddComponent(Type t)
 		{
