@@ -8,14 +8,14 @@ public class CheckPointHander : MonoBehaviour {
 	// Use this for initialization
 	void Start () {
 		InitTargets ();
-		InitPhotos ();
+		InitCheckPoints ();
 	}
 
 	/// <summary>
 	/// Only the first checkpoint starts visible; the rest are expected to be shown one after
 	/// another as the player reaches them.
 	/// </summary>
-	void InitPhotos(){
+	void InitCheckPoints(){
 		for (int i = 0; i < CheckPoints.Length; i++) {
 			if(i == 0){
 				CheckPoints[i].SetActive(true);
