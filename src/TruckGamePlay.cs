@@ -709,7 +709,4 @@ public class TruckGamePlay : MonoBehaviour
 			SirenFlage = true;
 		}
 	}
-	public virtual void Main()
-	{
-	}
 }

@@ -22,8 +22,4 @@ public class WheelColliderSync : MonoBehaviour
 		TyreWheelCollider.GetWorldPose(out position, out rotation);
 		transform.position = position;
 	}
-
-	public virtual void Main()
-	{
-	}
 }
